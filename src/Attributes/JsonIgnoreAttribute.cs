@@ -9,6 +9,6 @@ namespace CYDAVIK.JsonServices.V1.Attributes
     [AttributeUsage(AttributeTargets.Property)]
     public class JsonIgnoreAttribute : JsonAttribute
     {
-        public override JsonAttributeBehaviourType BehaviourType => JsonAttributeBehaviourType.Naming;
+        public override JsonAttributeBehaviourType BehaviourType => JsonAttributeBehaviourType.IgnoreSerialize | JsonAttributeBehaviourType.IgnoreDeserialize;
     }
 }

@@ -12,6 +12,6 @@ namespace CYDAVIK.JsonServices.V1.Enum
         None = 0x00,
         IgnoreSerialize = 0x01,
         IgnoreDeserialize = 0x02,
-        Naming = 0x03
+        Naming = 0x04
     }
 }
