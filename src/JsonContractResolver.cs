@@ -13,9 +13,11 @@ namespace CYDAVIK.JsonServices.V1
     /// </summary>
     internal class JsonContractResolver : DefaultContractResolver
     {
-        internal Dictionary<Type, Type> InteropTypes { get; } = new Dictionary<Type, Type>();
+        private readonly Dictionary<Type, Type> _interopTypes;
 
-        public override JsonContract ResolveContract(Type type) => base.ResolveContract(InteropTypes.TryGetValue(type, out var concrete) ? concrete : type);
+        public JsonContractResolver(Dictionary<Type, Type> interopTypes) => _interopTypes = interopTypes;
+
+        public override JsonContract ResolveContract(Type type) => base.ResolveContract(_interopTypes.TryGetValue(type, out var concrete) ? concrete : type);
 
         protected override Newtonsoft.Json.Serialization.JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
         {

@@ -2,6 +2,7 @@ using CYDAVIK.JsonServices.V1.Interfaces;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
+using System.Collections.Generic;
 
 namespace CYDAVIK.JsonServices.V1
 {
@@ -10,13 +11,13 @@ namespace CYDAVIK.JsonServices.V1
     /// </summary>
     public class JsonService : IJsonService
     {
-        private readonly JsonContractResolver _resolver = new JsonContractResolver();
+        private readonly Dictionary<Type, Type> _interopTypes = new Dictionary<Type, Type>();
         private readonly JsonSerializerSettings _settings;
         private readonly JsonSerializer _serializer;
 
         public JsonService()
         {
-            _settings = new JsonSerializerSettings { ContractResolver = _resolver };
+            _settings = new JsonSerializerSettings { ContractResolver = new JsonContractResolver(_interopTypes) };
             _serializer = JsonSerializer.Create(_settings);
         }
 
@@ -26,7 +27,12 @@ namespace CYDAVIK.JsonServices.V1
         public T Deserialize<T>(string json) => (T)Deserialize(json, typeof(T));
         public IDynamicObject FromObject(object @object) => Serializing(() => new JsonDynamicObject(JToken.FromObject(@object, _serializer), _serializer));
         public void MapInteropType<TInferface, TConcrete>() where TConcrete : TInferface => MapInteropType(typeof(TInferface), typeof(TConcrete));
-        public void MapInteropType(Type tInterface, Type tConcrete) => _resolver.InteropTypes[tInterface] = tConcrete;
+
+        public void MapInteropType(Type tInterface, Type tConcrete)
+        {
+            _interopTypes[tInterface] = tConcrete;
+            _serializer.ContractResolver = _settings.ContractResolver = new JsonContractResolver(_interopTypes);
+        }
 
         private static T Serializing<T>(Func<T> work)
         {

@@ -58,6 +58,7 @@ namespace CYDAVIK.JsonServices.V1.Tests
         [Fact]
         public void MappedInterfaceIsCreatedAsTheConcreteType()
         {
+            _service.Serialize(new Box());
             _service.MapInteropType<IShape, Shape>();
             Assert.Equal(2, _service.Deserialize<Box>("{\"Shape\":{\"Size\":2}}").Shape.Size);
             Assert.IsType<Shape>(_service.Deserialize("{}").ToObject<IShape>());
